@@ -122,7 +122,7 @@ namespace Vexed
             this.InitializeComponent();
             // Packs are looked up only in the current working folder. A pack appears in the list
             // only if LevelPack reports it loaded.
-            string[] files = Directory.GetFiles(@".", @"*.INI");
+            string[] files = Directory.GetFiles(@".", @"*.ini");
             foreach (string f in files)
             {
                 // Directory.GetFiles returns paths prefixed with ".\", so this drops those two
