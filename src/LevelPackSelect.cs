@@ -1,6 +1,7 @@
 namespace Vexed
 {
     using System;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
     using System.IO;
@@ -18,6 +19,7 @@ namespace Vexed
         private Label titleLabel;
         private Label levelCountLabel;
         public string filename;
+        private List<string> packFiles = new List<string>();
         private Button loadButton;
         private Button cancelButton;
 
@@ -133,9 +135,9 @@ namespace Vexed
                 lp.LoadFile(f.Substring(2));
                 if (lp.fileLoaded)
                 {
-                    // The selection handler splits this text on the first " - " to get the base
-                    // name back.
+                    // The selection handler finds the base name in packFiles at the same index.
                     this.fileselectListBox.Items.Add(fixed_d + " - " + lp.name);
+                    this.packFiles.Add(fixed_d);
                 }
             }
         }
@@ -154,8 +156,7 @@ namespace Vexed
 
         private void fileselectListBox_SelectedValueChanged(System.Object sender, System.EventArgs e)
         {
-            string pickedURl = (string)(this.fileselectListBox.SelectedItem);
-            pickedURl = pickedURl.Split(new string[] {" - "}, 2, StringSplitOptions.None)[0];
+            string pickedURl = this.packFiles[this.fileselectListBox.SelectedIndex];
             pickedURl = pickedURl + ".ini";
 
             LevelPack lp = new LevelPack();
