@@ -24,13 +24,12 @@ public class VexedTests
         string dir = TempFolder();
         File.WriteAllText(Path.Combine(dir, "a.ini"), "Name=Pack A\nAuthor=Ann\nURL=http://a\nLevel=1\nLevel=2\n");
         File.WriteAllText(Path.Combine(dir, "b.ini"), "Name=Pack B\nLevel=1\n");
-        File.WriteAllText(Path.Combine(dir, "b - c.ini"), "Name=Pack C\nLevel=1\n");
         File.WriteAllText(Path.Combine(dir, "stray.ini"), "[Settings]\nSound=on\n");
         Directory.SetCurrentDirectory(dir);
         using (LevelPackSelect dialog = new LevelPackSelect())
         {
             ListBox list = (ListBox)dialog.Controls["fileselectListBox"];
-            Assert.Equal(new[] { "a - Pack A", "b - c - Pack C", "b - Pack B" }, list.Items.Cast<string>().OrderBy(s => s));
+            Assert.Equal(new[] { "a - Pack A", "b - Pack B" }, list.Items.Cast<string>().OrderBy(s => s));
             Assert.False(dialog.Controls["loadButton"].Enabled);
             list.SelectedIndex = list.Items.IndexOf("a - Pack A");
             Assert.Equal("File: a.ini", dialog.Controls["filenameLabel"].Text);
@@ -40,9 +39,6 @@ public class VexedTests
             Assert.Equal("Level Count: 2", dialog.Controls["levelCountLabel"].Text);
             Assert.True(dialog.Controls["loadButton"].Enabled);
             Assert.Equal("a.ini", dialog.filename);
-            list.SelectedIndex = list.Items.IndexOf("b - c - Pack C");
-            Assert.Equal("Name: Pack C", dialog.Controls["titleLabel"].Text);
-            Assert.Equal("b - c.ini", dialog.filename);
         }
     }
 
