@@ -13,11 +13,11 @@ namespace Vexed {
             try {
                 // The third line of the save file holds the window type. The first two lines are
                 // skipped.
-                TextReader t_r = new StreamReader(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Vexed\vexed.sav");
-                t_r.ReadLine();
-                t_r.ReadLine();
-                UIType = t_r.ReadLine();
-                t_r.Close();
+                TextReader reader = new StreamReader(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Vexed\vexed.sav");
+                reader.ReadLine();
+                reader.ReadLine();
+                UIType = reader.ReadLine();
+                reader.Close();
             } catch {
                 // Any failure to open or read the file falls back to the standard window.
                 UIType = "Default";
