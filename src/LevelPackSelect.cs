@@ -130,14 +130,14 @@ namespace Vexed
                 // Directory.GetFiles returns paths prefixed with ".\", so this drops those two
                 // characters and the four-character extension. For example, ".\pack.ini" (length
                 // 10) gives Substring(2, 4) = "pack".
-                string fixed_d = f.Substring(2, f.Length - 6);
+                string baseName = f.Substring(2, f.Length - 6);
                 LevelPack lp = new LevelPack();
                 lp.LoadFile(f.Substring(2));
                 if (lp.fileLoaded)
                 {
                     // The selection handler finds the base name in packFiles at the same index.
-                    this.fileselectListBox.Items.Add(fixed_d + " - " + lp.name);
-                    this.packFiles.Add(fixed_d);
+                    this.fileselectListBox.Items.Add(baseName + " - " + lp.name);
+                    this.packFiles.Add(baseName);
                 }
             }
         }
