@@ -156,11 +156,11 @@ namespace Vexed
 
         private void fileselectListBox_SelectedValueChanged(System.Object sender, System.EventArgs e)
         {
-            string pickedURl = this.packFiles[this.fileselectListBox.SelectedIndex];
-            pickedURl = pickedURl + ".ini";
+            string pickedFile = this.packFiles[this.fileselectListBox.SelectedIndex];
+            pickedFile = pickedFile + ".ini";
 
             LevelPack lp = new LevelPack();
-            lp.LoadFile(pickedURl);
+            lp.LoadFile(pickedFile);
             if (lp.fileLoaded)
             {
                 this.filenameLabel.Text = "File: " + lp.filename;
@@ -171,7 +171,7 @@ namespace Vexed
                 this.loadButton.Enabled = true;
                 // This is set only on a successful load, and the caller reads it after OK. A
                 // failed load leaves the earlier value but disables Load.
-                this.filename = pickedURl;
+                this.filename = pickedFile;
             }
             else
             {
