@@ -180,7 +180,7 @@ namespace Vexed
                 this.urlLabel.Text = "URL: ";
                 this.titleLabel.Text = "Name: ";
                 this.levelCountLabel.Text = "Level Count: ";
-                loadButton.Enabled = false;
+                this.loadButton.Enabled = false;
             }
         }
     }
